@@ -90,7 +90,8 @@ public static class Host
 	}
 
 	/// <summary>
-	/// The enabled labels, the shake hint when shown, and how many objects of each tag are on the table.
+	/// The enabled labels, the shake hint when shown, how many objects of each tag are on the table, and which of
+	/// them hang under another object.
 	/// </summary>
 	public static string Screen()
 	{
@@ -103,6 +104,9 @@ public static class Host
 		string[] notOnTable = { "Untagged", "MainCamera", "Floor" };
 		s.Append("table:");
 		foreach (var g in Engine.objects.Where(o => !notOnTable.Contains(o.tag)).GroupBy(o => o.tag)) s.Append(" " + g.Key + "=" + g.Count());
-		return s.Append("\n").ToString();
+		s.Append("\n");
+		foreach (GameObject o in Engine.objects.Where(o => !notOnTable.Contains(o.tag) && o.transform.parent != null))
+			s.Append(o.name + " under " + o.transform.parent.name + "\n");
+		return s.ToString();
 	}
 }

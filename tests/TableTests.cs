@@ -192,17 +192,18 @@ public class TableTests
 		Assert.DoesNotContain("vibrate", Play.output.ToString());
 
 		Field.hana = 4;
+		// The dead body keeps the tag: cleared so that the next spider is the first one tagged.
 		Object.Destroy(Play.Named("DeadSpider(Clone)"));
 		Climbing("Spider");
 		Play.Run("shake");
 		Assert.Equal(54, ScoreKeeper.score);
 		Assert.NotNull(Play.Named("Plane3(Clone)"));
 
-		Field.spider = 0;
+		int spiders = Field.spider;
 		spider = Climbing("Spider");
 		Play.Run("wait 1");
 		Assert.True(spider == null);
-		Assert.Equal(0, Field.spider);
+		Assert.Equal(spiders, Field.spider);
 		Assert.Equal(0, Spider.totalFlyingCount);
 	}
 
@@ -239,11 +240,11 @@ public class TableTests
 		Assert.NotNull(Play.Named("Plane3(Clone)"));
 
 		Object.Destroy(Play.Named("DeadButterfly(Clone)"));
-		Field.butterfly = 0;
+		int butterflies = Field.butterfly;
 		butterfly = Climbing("Butterfly");
 		Play.Run("wait 1");
 		Assert.True(butterfly == null);
-		Assert.Equal(0, Field.butterfly);
+		Assert.Equal(butterflies, Field.butterfly);
 	}
 
 	[Fact]
