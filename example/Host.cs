@@ -103,7 +103,7 @@ public static class Host
 		}
 		string[] notOnTable = { "Untagged", "MainCamera", "Floor" };
 		s.Append("table:");
-		foreach (var g in Engine.objects.Where(o => !notOnTable.Contains(o.tag)).GroupBy(o => o.tag)) s.Append(" " + g.Key + "=" + g.Count());
+		foreach (var g in Engine.objects.Where(o => !notOnTable.Contains(o.tag)).GroupBy(o => o.tag).OrderBy(g => g.Key)) s.Append(" " + g.Key + "=" + g.Count());
 		s.Append("\n");
 		foreach (GameObject o in Engine.objects.Where(o => !notOnTable.Contains(o.tag) && o.transform.parent != null))
 			s.Append(o.name + " under " + o.transform.parent.name + "\n");
