@@ -55,21 +55,22 @@ public class TableTests
 	[Fact]
 	public void What_follows_a_coin_rests_on_chance_flowers_7_8_9_and_a_girl_out()
 	{
+		// A yellow coin falls under the flower with a draw from just above the given value to 5 more.
+		void DropYellow(int flower, int above)
+		{
+			Field.hana = flower;
+			Play.Seed(1, 101, v => v > above && v <= above + 5);
+			Play.Run("drop YellowCoin");
+		}
+
 		Play.Game();
-		Play.Seed(1, 101, v => v > 65 && v <= 70);
-		Play.Run("drop YellowCoin");
+		DropYellow(0, 65);
 		Assert.Equal(1, Field.spider);
-		Field.hana = 8;
-		Play.Seed(1, 101, v => v > 65 && v <= 70);
-		Play.Run("drop YellowCoin");
+		DropYellow(8, 65);
 		Assert.Equal(1, Field.butterfly);
-		Field.hana = 9;
-		Play.Seed(1, 101, v => v > 70 && v <= 75);
-		Play.Run("drop YellowCoin");
+		DropYellow(9, 70);
 		Assert.Equal(2, Field.spider);
-		Field.hana = 0;
-		Play.Seed(1, 101, v => v > 70 && v <= 75);
-		Play.Run("drop YellowCoin");
+		DropYellow(0, 70);
 		Assert.Equal(2, Field.butterfly);
 
 		Play.Seed(1, 101, v => v == 89);
