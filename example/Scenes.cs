@@ -70,7 +70,7 @@ public static class Scenes
 		closer.leftWall = leftWall;
 		closer.rightWall = rightWall;
 
-		// Prefabs. Dead bodies keep their creature's tag: they stay on the table and score when they fall.
+		// Prefabs. Dead bodies are untagged: no longer counted, they fall off with no score.
 		Transform hakka = Engine.Prefab("Hakka").transform;
 		Transform[] planes = new Transform[5];
 		int[] points = { 1, 3, 5, 10, 20 };
@@ -78,7 +78,7 @@ public static class Scenes
 
 		Spider spider = Creature("Spider").AddComponent<Spider>();
 		spider.hakka = hakka;
-		spider.deadSpider = Prefab("DeadSpider", "Spider").transform;
+		spider.deadSpider = Prefab("DeadSpider", "Untagged").transform;
 		spider.rightWall = rightWall;
 		spider.leftWall = leftWall;
 		spider.heaven = heaven;
@@ -87,7 +87,7 @@ public static class Scenes
 
 		Butterfly butterfly = Creature("Butterfly").AddComponent<Butterfly>();
 		butterfly.hakka = hakka;
-		butterfly.deadButterfly = Prefab("DeadButterfly", "Butterfly").transform;
+		butterfly.deadButterfly = Prefab("DeadButterfly", "Untagged").transform;
 		butterfly.plane1 = planes[0];
 		butterfly.plane3 = planes[1];
 

@@ -72,6 +72,7 @@ public class Butterfly : MonoBehaviour
 					Instantiate(plane1, feedbackPosition, plane1.rotation);
 				}
 				Instantiate(hakka, deadPosition, deadRotation);
+				Field.butterfly--;
 				totalFlyingCount--;
 				Destroy(transform.gameObject);
 			} else if (transform.position.y > 10){

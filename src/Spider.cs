@@ -95,6 +95,7 @@ public class Spider : MonoBehaviour {
 					Instantiate(plane1,feedbackPosition,plane1.rotation);
 				}
 				Instantiate(hakka, position, rotation);
+				--Field.spider;
 				--totalFlyingCount;
 				Destroy(transform.gameObject);
 			} else {

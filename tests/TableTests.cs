@@ -177,6 +177,7 @@ public class TableTests
 		Assert.True(spider == null);
 		Assert.NotNull(Play.Named("DeadSpider(Clone)"));
 		Assert.Equal(0, Spider.totalFlyingCount);
+		Assert.Equal(0, Field.spider);
 	}
 
 	[Fact]
@@ -193,8 +194,6 @@ public class TableTests
 		Assert.DoesNotContain("vibrate", Play.output.ToString());
 
 		Field.hana = 4;
-		// The dead body keeps the tag: cleared so that the next spider is the first one tagged.
-		Object.Destroy(Play.Named("DeadSpider(Clone)"));
 		Climbing("Spider");
 		Play.Run("shake");
 		Assert.Equal(54, ScoreKeeper.score);
@@ -225,6 +224,7 @@ public class TableTests
 		Assert.Contains("sound: kill", Play.output.ToString());
 		Assert.NotNull(Play.Named("DeadButterfly(Clone)"));
 		Assert.Equal(0, Butterfly.totalFlyingCount);
+		Assert.Equal(0, Field.butterfly);
 	}
 
 	[Fact]
@@ -240,7 +240,6 @@ public class TableTests
 		Assert.Equal(53, ScoreKeeper.score);
 		Assert.NotNull(Play.Named("Plane3(Clone)"));
 
-		Object.Destroy(Play.Named("DeadButterfly(Clone)"));
 		int butterflies = Field.butterfly;
 		butterfly = Climbing("Butterfly");
 		Play.Run("wait 1");
