@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Feedback : MonoBehaviour
 {
-	float stayingTIme = 1.5f;
+	float stayingTime = 1.5f;
 
 	void Awake ()
 	{
@@ -12,8 +12,8 @@ public class Feedback : MonoBehaviour
 
 	void Update ()
 	{
-		stayingTIme -= Time.deltaTime;
-		if(stayingTIme < 0){
+		stayingTime -= Time.deltaTime;
+		if(stayingTime < 0){
 			Destroy(gameObject);
 		} else {
 			transform.position += new Vector3(0f, 0.001f, 0f);
