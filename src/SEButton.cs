@@ -8,8 +8,8 @@ public class SEButton : MonoBehaviour {
 	/// </summary>
 	void Toggle(){
 		GameKeeper.seFlag = !GameKeeper.seFlag;
-		var l = GetComponent<UILabel>();
-		l.text = GameKeeper.seFlag ? "ON" : "OFF";
-		l.color = GameKeeper.seFlag ? Color.yellow : Color.white;
+		var seText = GetComponent<UILabel>();
+		seText.text = GameKeeper.seFlag ? "ON" : "OFF";
+		seText.color = GameKeeper.seFlag ? Color.yellow : Color.white;
 	}
 }

@@ -8,8 +8,8 @@ public class VibButton : MonoBehaviour {
 	/// </summary>
 	void Toggle(){
 		GameKeeper.vibFlag = !GameKeeper.vibFlag;
-		var l = GetComponent<UILabel>();
-		l.text = GameKeeper.vibFlag ? "ON" : "OFF";
-		l.color = GameKeeper.vibFlag ? Color.yellow : Color.white;
+		var vibText = GetComponent<UILabel>();
+		vibText.text = GameKeeper.vibFlag ? "ON" : "OFF";
+		vibText.color = GameKeeper.vibFlag ? Color.yellow : Color.white;
 	}
 }
