@@ -87,8 +87,7 @@ public class Spider : MonoBehaviour {
 				}
 				// A kill is worth 3 points when Field.hana is 4 and 1 otherwise, with the matching
 				// feedback plane.
-				float sphereplus = Field.hana == 4 ? 3 : 1;
-			    ScoreKeeper.score += (int)sphereplus;
+				ScoreKeeper.score += Field.hana == 4 ? 3 : 1;
 				if (Field.hana == 4) {
 					Instantiate(plane3,feedbackPosition,plane3.rotation);
 				} else {
