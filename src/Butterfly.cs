@@ -58,10 +58,10 @@ public class Butterfly : MonoBehaviour
 				Audio.PlaySE("kill");
 				Vector3 deadPosition = transform.position;
 				Quaternion deadRotation = transform.rotation;
-				Transform deadbutterfly = Instantiate(deadButterfly, deadPosition, deadRotation) as Transform;
+				Transform newDeadButterfly = Instantiate(deadButterfly, deadPosition, deadRotation) as Transform;
 				// Flower 10 doubles the size of both live and dead butterflies.
 				if(Field.hana == 10){
-					deadbutterfly.localScale *= 2f;
+					newDeadButterfly.localScale *= 2f;
 				}
 				// Flower 2 raises the swat score from 1 to 3.
 				if(Field.hana == 2){
