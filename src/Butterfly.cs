@@ -55,7 +55,7 @@ public class Butterfly : MonoBehaviour
 			// A squared acceleration of 3 means a shake of about 1.73 g.
 			if(Input.acceleration.sqrMagnitude >= 3){
 				if(GameKeeper.vibFlag) Handheld.Vibrate();
-				Audio.PlaySE("kill");
+				Audio.PlaySE(Audio.SE_KILL);
 				Vector3 deadPosition = transform.position;
 				Quaternion deadRotation = transform.rotation;
 				Transform newDeadButterfly = Instantiate(deadButterfly, deadPosition, deadRotation) as Transform;

@@ -31,7 +31,7 @@ public class FrontRemover : MonoBehaviour
 			Achievement.redCoin++;
 			Field.redCoin --;
 			Instantiate(plane1);
-			Audio.PlaySE("dropped");
+			Audio.PlaySE(Audio.SE_DROPPED);
 			WallCloser.isWallClosing = true;
 			// Each red coin extends the wall timer by TIME_LIMIT, and flower 7 triples the added
 			// time.
@@ -46,7 +46,7 @@ public class FrontRemover : MonoBehaviour
 			Achievement.yellowCoin++;
 			Field.yellowCoin --;
 			Instantiate(plane1);
-			Audio.PlaySE("dropped");
+			Audio.PlaySE(Audio.SE_DROPPED);
 			// Range(1,101) yields 1..100. Butterflies come 30% of the time by default, 35% under
 			// flower 8 and 25% under flower 9.
 			int threshold = 70;
@@ -65,7 +65,7 @@ public class FrontRemover : MonoBehaviour
 			ScoreKeeper.score ++;
 			Achievement.blueCoin++;
 			Instantiate(plane1);
-			Audio.PlaySE("dropped");
+			Audio.PlaySE(Audio.SE_DROPPED);
 			// Values 90..100 give an 11% chance of a bonus yellow coin.
 			if(Random.Range(1, 101) >= 90){
 				spawner.SendMessage("SpawnYellowCoin");
@@ -81,7 +81,7 @@ public class FrontRemover : MonoBehaviour
 				ScoreKeeper.score+=10;
 				Instantiate(plane10);
 			}
-			Audio.PlaySE("dropped");
+			Audio.PlaySE(Audio.SE_DROPPED);
 			// Only a dropped girl triggers a flower draw.
 			DrawHana();
 			break;
@@ -95,7 +95,7 @@ public class FrontRemover : MonoBehaviour
 				ScoreKeeper.score+=5;
 				Instantiate(plane5);
 			}
-			Audio.PlaySE("dropped");
+			Audio.PlaySE(Audio.SE_DROPPED);
 			spawner.SendMessage("SpawnYellowCoin");
 			break;
 		case "Butterfly":
@@ -108,7 +108,7 @@ public class FrontRemover : MonoBehaviour
 				ScoreKeeper.score+=3;
 				Instantiate(plane3);
 			}
-			Audio.PlaySE("dropped");
+			Audio.PlaySE(Audio.SE_DROPPED);
 			spawner.SendMessage("SpawnGirl");
 			break;
 		case "Spider":
@@ -121,7 +121,7 @@ public class FrontRemover : MonoBehaviour
 				ScoreKeeper.score+=3;
 				Instantiate(plane3);
 			}
-			Audio.PlaySE("dropped");
+			Audio.PlaySE(Audio.SE_DROPPED);
 			spawner.SendMessage("SpawnRedCoin");
 			break;
 		default:
@@ -174,7 +174,7 @@ public class FrontRemover : MonoBehaviour
 		default:
 			break;
 		}
-		Audio.PlaySE("hana");
+		Audio.PlaySE(Audio.SE_HANA);
 	}
 
 	

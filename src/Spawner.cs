@@ -48,7 +48,7 @@ public class Spawner : MonoBehaviour {
 
 					Instantiate(blueCoin, new Vector3(worldPos.x, transform.position.y, transform.position.z), Quaternion.identity);
 					--ScoreKeeper.score;
-					Audio.PlaySE("spawn");
+					Audio.PlaySE(Audio.SE_SPAWN_COIN);
 
 					UpdateCD();
 				}

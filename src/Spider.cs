@@ -78,7 +78,7 @@ public class Spider : MonoBehaviour {
 				if (GameKeeper.vibFlag) {
 					Handheld.Vibrate();
 				}
-				Audio.PlaySE("kill");
+				Audio.PlaySE(Audio.SE_KILL);
 				var position = transform.position;
 				var rotation = transform.rotation;
 				var newDeadSpider = Instantiate(deadSpider, position, rotation) as Transform;
