@@ -12,7 +12,7 @@ public class Hanafuda : MonoBehaviour {
 			if(Achievement.hana1>0){
 			selected.atlas=hana;
 			// [FFFF00] is an NGUI color tag applied to the bonus part of the text.
-			descreption.text="蝶の点数 [FFFF00]+2";
+			description.text="蝶の点数 [FFFF00]+2";
 			// Field.hana holds a single card number, so choosing a card replaces any earlier
 			// choice.
 			Field.hana=1;
@@ -21,77 +21,77 @@ public class Hanafuda : MonoBehaviour {
 			case "hana2":
 			if(Achievement.hana2>0){
 			selected.atlas=hana;
-			descreption.text="蝶殺しの点数 [FFFF00]+2";
+			description.text="蝶殺しの点数 [FFFF00]+2";
 			Field.hana=2;
 			}
 				break;
 			case "hana3":
 			if(Achievement.hana3>0){
 			selected.atlas=hana;
-			descreption.text="蜘蛛の点数 [FFFF00]+2";
+			description.text="蜘蛛の点数 [FFFF00]+2";
 			Field.hana=3;
 			}
 				break;
 			case "hana4":
 			if(Achievement.hana4>0){
 			selected.atlas=hana;
-			descreption.text="蜘蛛殺しの点数 [FFFF00]+2";
+			description.text="蜘蛛殺しの点数 [FFFF00]+2";
 			Field.hana=4;
 			}
 				break;
 			case "hana5":
 			if(Achievement.hana5>0){
 			selected.atlas=hana;
-			descreption.text="球の点数 [FFFF00]+5";
+			description.text="球の点数 [FFFF00]+5";
 			Field.hana=5;
 			}
 				break;
 			case "hana6":
 			if(Achievement.hana6>0){
 			selected.atlas=hana;
-			descreption.text="少女の点数 [FFFF00]+10";
+			description.text="少女の点数 [FFFF00]+10";
 			Field.hana=6;
 			}
 				break;
 			case "hana7":
 			if(Achievement.hana7>0){
 			selected.atlas=hana;
-			descreption.text="壁の時間 [FFFF00]2倍";
+			description.text="壁の時間 [FFFF00]2倍";
 			Field.hana=7;
 			}
 				break;
 			case "hana8":
 			if(Achievement.hana8>0){
 			selected.atlas=hana;
-			descreption.text="蝶の出現率 [FFFF00]+5 ％";
+			description.text="蝶の出現率 [FFFF00]+5 ％";
 			Field.hana=8;
 			}
 				break;
 			case "hana9":
 			if(Achievement.hana9>0){
 			selected.atlas=hana;
-			descreption.text="蜘蛛の出現率 [FFFF00]+5 ％";
+			description.text="蜘蛛の出現率 [FFFF00]+5 ％";
 			Field.hana=9;
 			}
 				break;
 			case "hana10":
 			if(Achievement.hana10>0){
 			selected.atlas=hana;
-			descreption.text="蝶巨大化";
+			description.text="蝶巨大化";
 			Field.hana=10;
 			}
 				break;
 			case "hana11":
 			if(Achievement.hana11>0){
 			selected.atlas=hana;
-			descreption.text="蜘蛛巨大化";
+			description.text="蜘蛛巨大化";
 			Field.hana=11;
 			}
 				break;
 			case "hana12":
 			if(Achievement.hana12>0){
 			selected.atlas=hana;
-			descreption.text="少女巨大化";
+			description.text="少女巨大化";
 			Field.hana=12;
 			}
 				break;
@@ -104,15 +104,15 @@ public class Hanafuda : MonoBehaviour {
 		/// as null, so after a scene reload the lookup runs again.
 		/// </summary>
 		private static UISprite selected=null;
-		private static UILabel descreption=null;//ここには解説文が表示
+		private static UILabel description=null;//ここには解説文が表示
 		void Start(){
 			if(selected==null){
 			// The scene must contain objects named HanaSelected and Description with these
 			// components, or GetComponent is called on null and throws.
 			selected=GameObject.Find("HanaSelected").GetComponent<UISprite>();
 			}
-			if(descreption==null){
-			descreption=GameObject.Find("Description").GetComponent<UILabel>();//Canvasの子供　Descreption
+			if(description==null){
+			description=GameObject.Find("Description").GetComponent<UILabel>();//Canvasの子供　Description
 			}
 			switch(gameObject.name){
 			case "hana1":
